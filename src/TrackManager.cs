@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TrackManager : MonoBehaviour
+{
+    public TrackManager() { }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}
