@@ -1,0 +1,10 @@
+public enum GameState
+{
+	NotPlaying,
+	Playing
+}
+
+public static class TempData
+{
+	public static GameState GameState;
+}
