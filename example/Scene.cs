@@ -34,7 +34,7 @@ public static class Scene
 		return [new GameObject("RampZone").AddComponent<NoJumpZone>(), bridge];
 	}
 
-	// Runs frames until the region check has an answer, for at most 3 s.
+	// Runs frames until the region check answers, at most 3 s.
 	public static bool RunUntilRegionAnswered()
 	{
 		for (int i = 0; i < 150 && !AVConsentForm.downloadedEEALocation; i++, Thread.Sleep(20))

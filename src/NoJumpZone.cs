@@ -32,6 +32,10 @@ public class NoJumpZone : MonoBehaviour {
         _JumpZones.Add(this);
     }
 
+    void OnDestroy() {
+        _JumpZones.Remove(this);
+    }
+
     private bool IsVectorInZone(Vector3 position)
     {
         if (m_CachedGameObject.activeInHierarchy && Vector3.SqrMagnitude(position - m_CachedTransform.position) < Radius * Radius)

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 public static class PoolingManager
 {
 	private static Stack<AVManagedGameObject> m_Pool = new Stack<AVManagedGameObject>();

@@ -1,4 +1,4 @@
-// Stand-ins for the ad services (AppLovin, Unity Ads): they log what they are handed and keep the last of it.
+// Stand-ins for the ad services (AppLovin, Unity Ads): they log and keep what they are handed.
 namespace UnityEngine.Advertisements
 {
 	public class MetaData(string category)

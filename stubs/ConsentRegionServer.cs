@@ -1,5 +1,4 @@
-// Stand-in for the consent-region server, on 127.0.0.1. It can't locate callers: their region (a country code,
-// or none: unknown) is its setting. A GET answers "1" for the EEA or unknown, else "0".
+// Stand-in for the consent-region server, on 127.0.0.1: a GET answers "1" if its region is in the EEA or unknown.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;

@@ -5,7 +5,6 @@ public class tk2dUIItem : MonoBehaviour
 {
 	public event Action OnClick;
 
-	// The host's click on the item.
 	public void Click() => OnClick?.Invoke();
 }
 

@@ -36,15 +36,25 @@ public class GameObject(string name)
 {
 	public string name = name;
 	public Transform transform = new();
-	public bool activeInHierarchy = true;
+	List<MonoBehaviour> m_Components = new();
+	bool m_Active = true;
 
-	public void SetActive(bool value) => activeInHierarchy = value;
+	public bool activeInHierarchy => m_Components != null ? m_Active : throw new InvalidOperationException(name + " is destroyed");
+
+	public void SetActive(bool value) => m_Active = value;
+
+	public static void Destroy(GameObject obj)
+	{
+		obj.m_Components.ForEach(c => Engine.SendMessage(c, "OnDestroy"));
+		obj.m_Components = null;
+	}
 
 	public T AddComponent<T>() where T : MonoBehaviour, new()
 	{
 		var component = new T { gameObject = this };
 		Engine.SendMessage(component, "Awake");
 		Engine.s_Starting.Add(component);
+		m_Components.Add(component);
 		return component;
 	}
 }
@@ -106,7 +116,6 @@ public static class Application
 		NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 }
 
-// A real HTTP GET; its client honours http_proxy.
 public class WWW(string url)
 {
 	Task<string> m_Request = new HttpClient().GetStringAsync(url);

@@ -4,12 +4,12 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// One class: static state (PlayerPrefs, the zones, the region answer) is shared.
+// One class: the game's static state is shared.
 public class JobsTests
 {
 	StringWriter m_Output = new();
 
-	// Ends earlier region checks; new forms ask only where a test says so.
+	// Ends earlier region checks; tests that ask say so.
 	public JobsTests()
 	{
 		Console.SetOut(m_Output);
@@ -101,6 +101,8 @@ public class JobsTests
 		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(0, 0, 0)));
 		Engine.SendMessage(zones[1], "OnDrawGizmos");
 		Assert.Contains("sphere (10, 0, 0) radius 2", m_Output.ToString());
+		GameObject.Destroy(zones[1].gameObject);
+		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(11, 0, 0)));
 	}
 
 	[Fact]
