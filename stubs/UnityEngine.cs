@@ -46,6 +46,7 @@ public class GameObject(string name)
 	public static void Destroy(GameObject obj)
 	{
 		obj.m_Components.ForEach(c => Engine.SendMessage(c, "OnDestroy"));
+		Engine.s_Starting.RemoveAll(obj.m_Components.Contains);
 		obj.m_Components = null;
 	}
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// One class: the game's static state is shared.
 public class JobsTests
 {
 	StringWriter m_Output = new();
