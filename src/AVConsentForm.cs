@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 
 public class AVConsentForm : IMenu
 {
-    [HideInInspectorAttribute]
+    [HideInInspector]
     public static bool hasPickedConsent
     {
         get
@@ -18,7 +18,7 @@ public class AVConsentForm : IMenu
         }
     }
 
-    [HideInInspectorAttribute]
+    [HideInInspector]
     public static bool personalisedAdsAllowed
     {
         get
