@@ -45,8 +45,8 @@ public class AVConsentForm : IMenu
     // Use this for initialization
     void Start()
     {
-        YesButton.OnClick += new System.Action(YesOnClick);
-        NoButton.OnClick += new System.Action(NoOnClick);
+        YesButton.OnClick += YesOnClick;
+        NoButton.OnClick += NoOnClick;
     }
 
     private void YesOnClick()
